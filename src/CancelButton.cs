@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class CancelButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+	
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	private void OnMouseDown(){
+		// Throws if this object has no parent.
+		GameObject текущийСправочник = this.transform.parent.gameObject;
+		Debug.Log ("AAAAAAAAA"+ текущийСправочник.name);
+		// This button is destroyed along with it.
+		Destroy (текущийСправочник);
+	}
+}

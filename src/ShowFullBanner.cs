@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Full-screen ad step; name is static and must be set before nextScreen loads it.
+/// </summary>
+public class ShowFullBanner : MonoBehaviour
+{
+	private GameManager gm;
+	public static string name;
+	public GameObject gameObj;
+	// Use this for initialization
+	void Start ()
+	{
+		gm = FindObjectOfType<GameManager> ();
+		gameObj.transform.renderer.sortingLayerName = "Layer5";
+		// Hides the banner when the scene starts.
+		gm.HideBanner ();
+	}
+
+	void Update ()
+	{
+	}
+
+	public void showFull ()
+	{
+		gm.ShowInterStitial ();
+	}
+
+	public void nextScreen ()
+	{
+		Destroy (gameObj);
+		Application.LoadLevel (name);
+	}
+}
