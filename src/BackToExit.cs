@@ -5,14 +5,15 @@ public class BackToExit : MonoBehaviour {
 	private GameManager _gm;
 	// Use this for initialization
 	void Start () {
-		// The found GameManager is stored and not read.
 		_gm = FindObjectOfType<GameManager> ();
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-	 
-	
+		// Escape is Android's back key.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			_gm.showQuitDialog ();
+		}
 	}
 }

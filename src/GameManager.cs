@@ -32,12 +32,12 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Stores the target in the static nextLevelname, which outlives the scene change, then opens
+	/// Stores the target in the static Loading.name, which outlives the scene change, then opens
 	/// the "Loading" scene.
 	/// </summary>
 	public static void loadScreen(string Name) //call to load new scene;
 	{
-		nextLevelname = Name;
+		Loading.name = Name;
 		Application.LoadLevel("Loading");
 	
 	}
@@ -49,24 +49,31 @@ public class GameManager : MonoBehaviour
 
     public void showHomeDialog()
     {
-  
+        if (_HomeDialog == null)
+            _HomeDialog = Instantiate(HomeDialog) as GameObject;
+        _HomeDialog.SetActive(true);
     }
 
     public void showQuitDialog()
     {
-      
+        if (_QuitDialog == null)
+            _QuitDialog = Instantiate(QuitDialog) as GameObject;
+        _QuitDialog.SetActive(true);
     }
 
     public void ShowBanner()
     {
+        MyAdsManager.ShowBanner();
     }
 
     public void HideBanner()
     {
+        MyAdsManager.HideBanner();
     }
 
     public void ShowInterStitial()
     {
+        MyAdsManager.ShowInterStitial();
     }
 
     void OnDestroy()

@@ -16,7 +16,7 @@ public class MyAdsManager : MonoBehaviour {
 	public static InterstitialAd interstitial;
 	
 	/// <summary>
-	/// Only read here; every caller treats 4 or more as the limit for interstitials.
+	/// Counts the interstitials shown; every caller treats 4 or more as the limit.
 	/// </summary>
 	static int numAdsShow;
 	public static bool firstPlay;
@@ -91,6 +91,7 @@ public class MyAdsManager : MonoBehaviour {
 			
 			if (interstitial.IsLoaded ()) {
 				interstitial.Show ();
+				numAdsShow++;
 
 			}
 			

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Full-screen ad step; name is static and must be set before nextScreen loads it.
+/// Full-screen ad step; nextScreen loads the scene held in Loading.name.
 /// </summary>
 public class ShowFullBanner : MonoBehaviour
 {
@@ -29,6 +29,6 @@ public class ShowFullBanner : MonoBehaviour
 	public void nextScreen ()
 	{
 		Destroy (gameObj);
-		Application.LoadLevel (name);
+		Application.LoadLevel (Loading.name);
 	}
 }

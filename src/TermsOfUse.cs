@@ -23,6 +23,7 @@ public class TermsOfUse : MonoBehaviour {
 	{
 		if(ok)
 		{
+			PlayerPrefs.SetInt("CheckTermsOfUse", 1);
 			Application.LoadLevel("Intro");
 		}
 		else

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -17,10 +18,15 @@ public abstract class Play : IDisposable
 		typeof (MyAdsManager).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 		typeof (MyAdsManager).GetField ("numAdsShow", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, 0);
 		Player.Open ();
-		Obj ("Main Camera", 0, 0, -10).AddComponent<Camera> ();
+		UnityEngine.Object.DontDestroyOnLoad (Obj ("Main Camera", 0, 0, -10).AddComponent<Camera> ());
 	}
 
 	public void Dispose () { Assert.Empty (Player.errors); }
+
+	protected static bool BannerShown
+	{
+		get { return ((BannerView)typeof (MyAdsManager).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null)).shown; }
+	}
 
 	protected static GameObject Obj (string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
 	{
