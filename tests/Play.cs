@@ -91,19 +91,23 @@ public abstract class Play : IDisposable
 		Frames (1);
 	}
 
-	// Press on the piece, move in steps to (x, y), then release there.
-	protected static void Drag (Component piece, float x, float y)
+	// Press at (fromX, fromY), move in steps to (x, y), then release there.
+	protected static void Drag (float fromX, float fromY, float x, float y)
 	{
-		Vector3 from = piece.transform.position;
-		Mouse (from.x, from.y);
+		Mouse (fromX, fromY);
 		Player.Press ();
 		for (int i = 0; i <= 4; i++) {
 			Frames (1);
-			Mouse (from.x + (x - from.x) * i / 4, from.y + (y - from.y) * i / 4);
+			Mouse (fromX + (x - fromX) * i / 4, fromY + (y - fromY) * i / 4);
 		}
 		Frames (1);
 		Player.Release ();
 		Frames (1);
+	}
+
+	protected static void Drag (Component piece, float x, float y)
+	{
+		Drag (piece.transform.position.x, piece.transform.position.y, x, y);
 	}
 
 	protected static void Key ()
