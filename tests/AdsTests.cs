@@ -1,4 +1,5 @@
 using System;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,10 @@ public class AdsTests : Play
 		ShowFullBanner full = Add<ShowFullBanner> ("Full");
 		full.gameObj = Sprite ("Cover");
 		Frames (1);
+		InterstitialAd interstitial = MyAdsManager.interstitial;
+		Add<MyAdsManager> ("MoreAds");
+		Frames (1);
+		Assert.Same (interstitial, MyAdsManager.interstitial);
 		Assert.False (BannerShown);
 		gm.ShowBanner ();
 		Assert.True (BannerShown);
