@@ -48,7 +48,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType (System.Type type)
 		{
-			foreach (GameObject gameObject in Player.objects.ToArray ())
+			foreach (GameObject gameObject in Player.objects)
 				if (gameObject.activeInHierarchy)
 					foreach (Component component in gameObject.components)
 						if (type.IsInstanceOfType (component) && !component.destroyed)
