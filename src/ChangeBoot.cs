@@ -35,6 +35,10 @@ public class ChangeBoot : MonoBehaviour {
 	void Start () {
 		collider = GameObject.Find ("ColliderParticle");
 		collider.particleSystem.Stop ();
+		// A copy only flies to the doll; the pickers set up and run the round.
+		if (name.Contains ("(Clone)")) {
+			return;
+		}
 
 		goals.GetComponent<Animator> ().renderer.enabled = false;
 		next.SetActive (false);
@@ -45,16 +49,18 @@ public class ChangeBoot : MonoBehaviour {
 	void Update () {
 		// Goes down once per frame, so timing depends on frame rate: 1500 frames is 25 seconds at
 		// 60 fps.
-		count--;
-		for (int i = 0; i <=15; i++) {
-						// Shown number steps down by one every 100 frames, from 15 to 0.
-						if (count == i * 100) {
-								number = i;
-						}
+		if (!name.Contains ("(Clone)")) {
+			count--;
+			for (int i = 0; i <=15; i++) {
+							// Shown number steps down by one every 100 frames, from 15 to 0.
+							if (count == i * 100) {
+									number = i;
+							}
 		
 
+			}
+			guitext.GetComponent<GUIText> ().text = "" + number;
 		}
-		guitext.GetComponent<GUIText> ().text = "" + number;
 		// Only spawned clones move and grow; the original stays as a button.
 		if (name.Contains ("(Clone)")) {
 			renderer.sortingLayerName = "Layer5";
@@ -75,8 +81,8 @@ public class ChangeBoot : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (colliderSound, transform.position);
 				}
 
-		// At zero the goal graphic and Next button appear, in front at z -7.
-		if (number <= 0) {
+		// At zero the goal graphic and Next button appear, in front at z -7, from the pickers.
+		if (number <= 0 && !name.Contains ("(Clone)")) {
 			goals.GetComponent<Animator> ().renderer.enabled = true;
 			goals.GetComponent<Animator> ().renderer.sortingLayerName = "Layer5";
 			goals.GetComponent<Animator> ().renderer.sortingOrder = 100;

@@ -74,6 +74,10 @@ public class DressUpTests : Play
 		boot.boot = Shown ("Feet", 5, 7, -3);
 		boot.state = 3;
 		boot.gameObj = doll;
+		ChangeBoot other = Sprite<ChangeBoot> ("Sandal", -4, -3);
+		other.boot = boot.boot;
+		other.state = 2;
+		other.gameObj = doll;
 		Frames (1);
 
 		Tap (makeUp);
@@ -82,11 +86,16 @@ public class DressUpTests : Play
 		Tap (boot);
 		Frames (68);
 		Assert.Equal (new [] { 2, 4 }, new [] { clothes.clothes.state, boot.boot.state });
-		// The boot's copy finds "Next" hidden in Awake, so its Start throws, as in Unity; the round goes on.
-		Assert.IsType<System.NullReferenceException> (Player.errors [0]);
-		Player.errors.Clear ();
 		Assert.Equal ("15", text.text);
-		Frames (1424);
+		Frames (300);
+		Tap (other);
+		// While the copy flies, the GUIText shows the round's count: one less every 100 frames.
+		for (int i = 0; i < 100; i++) {
+			Frames (1);
+			Assert.Equal ("" + (1599 - Player.frame) / 100, text.text);
+		}
+		Assert.Equal (new [] { "11", "3" }, new [] { text.text, "" + boot.boot.state });
+		Frames (1022);
 		Assert.Equal ("1", text.text);
 		Assert.False (goals.renderer.enabled);
 		Assert.Null (GameObject.Find ("Next"));
