@@ -38,11 +38,13 @@ public class ChangeScreen : MonoBehaviour
 				
 				
 									showEndOnce = false;
-									// Needs an object named "LoadAdsApp" that has a TestConnect
-									// component in the scene.
-									Connect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+									// Without an object named "LoadAdsApp" that has a TestConnect
+									// component, the game counts as not connected.
+									if (GameObject.Find ("LoadAdsApp") != null) {
+											Connect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+									}
 					
-									if (Connect.Connected) {
+									if (Connect != null && Connect.Connected) {
 						
 											MyAdsManager.HideBanner ();
 											GameObject.Find ("Main Camera").GetComponent<FullScreen> ().EnableBanner = false;

@@ -24,9 +24,12 @@ public class Loading : MonoBehaviour {
 
 		MyAdsManager.HideBanner();
 
-		loadTime = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().loadTime;
-		showTime = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().showTime;
-		caseToUse = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().caseToUse;
+		// Without LoadAdsApp the screen keeps its own timings.
+		if (GameObject.Find ("LoadAdsApp") != null) {
+			loadTime = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().loadTime;
+			showTime = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().showTime;
+			caseToUse = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ().caseToUse;
+		}
 
 		GameObject.Find("ImageLoad").GetComponent<Animator> ().enabled = false;
 		// Case 1 counts from 0 and cases 2 and 3 from -1; any other value leaves the screen

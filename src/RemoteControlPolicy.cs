@@ -23,11 +23,15 @@ public class RemoteControlPolicy : MonoBehaviour {
 	void Awake () {
 
 
-		// If LoadAdsApp is missing, RemoteCtrl stays null and the next check throws.
+		// Without LoadAdsApp there are no settings and no connection, so the button stays hidden.
 		if (GameObject.Find ("LoadAdsApp") != null) {
 			
 			RemoteCtrl = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy> ();
 			TestConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+		} else {
+			BtPrivacy.SetActive (false);
+			enabled = false;
+			return;
 		}
 
 		// @ PRIVACY POLICY

@@ -8,10 +8,14 @@ public class LoadingTests : Play
 	[InlineData (1, 3.5f)]
 	[InlineData (2, 1f)]
 	[InlineData (3, 0f)]
+	// 0: no LoadAdsApp, so the screen keeps its own case 2 and timings.
+	[InlineData (0, 2f)]
 	public void EachCaseShowsTheInterstitialAndLoadsTheNextScene (int caseToUse, float seconds)
 	{
 		LoadRemotePolicy policy = LoadAdsApp ();
 		Game ();
+		if (caseToUse == 0)
+			Object.Destroy (policy.gameObject);
 		Frames (2);
 		policy.caseToUse = caseToUse;
 		Loading.name = "Home";

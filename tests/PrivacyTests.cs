@@ -31,4 +31,13 @@ public class PrivacyTests : Play
 		File.Delete (address);
 		Assert.True (privacy.BtPrivacy.activeSelf);
 	}
+
+	[Fact]
+	public void WithoutLoadAdsAppTheButtonStaysHidden ()
+	{
+		RemoteControlPolicy privacy = Add<RemoteControlPolicy> ("Privacy");
+		privacy.BtPrivacy = Obj ("BtPrivacy");
+		Frames (2);
+		Assert.False (privacy.BtPrivacy.activeSelf);
+	}
 }

@@ -42,9 +42,11 @@ public class ScreenChangeTests : Play
 	[Theory]
 	[InlineData ("LinkServer.txt", true)]
 	[InlineData ("missing.txt", false)]
+	[InlineData (null, false)]
 	public void TheEndButtonShowsTheMenusOnceAndOnlyWhenConnected (string connectUrl, bool connected)
 	{
-		LoadAdsApp ("LinkServer.txt", connectUrl);
+		if (connectUrl != null)
+			LoadAdsApp ("LinkServer.txt", connectUrl);
 		Game ();
 		FullScreen full = GameObject.Find ("Main Camera").AddComponent<FullScreen> ();
 		ChangeScreen end = Sprite<ChangeScreen> ("End");
