@@ -26,6 +26,7 @@ public class PlaySoundController : MonoBehaviour {
 					source.Play();
 				
 				isNowPlay=false;
+				sec = 0;
 			}
 		}
 	}

@@ -20,7 +20,7 @@ void Update ()
 		{
 			// Applies the previous frame's offset, so the first frame does not move.
 			baby.transform.position -= translate;
-			baby.transform.localScale += new Vector3 (0.02f, 0.02f, 1);
+			baby.transform.localScale += new Vector3 (0.02f, 0.02f, 0);
 			if (baby.transform.localScale.x >= 2) 
 			{
 				baby.transform.localScale = new Vector3 (2f, 2f, 1);

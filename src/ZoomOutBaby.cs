@@ -18,7 +18,7 @@ void Update ()
 {
 		if(onScale)
 		{
-			baby.transform.localScale -= new Vector3 (0.02f, 0.02f, 1);
+			baby.transform.localScale -= new Vector3 (0.02f, 0.02f, 0);
 			baby.transform.position += translate;
 			if(baby.transform.localScale.x <= 1)
 		{
