@@ -19,9 +19,9 @@ public class CancelButton : MonoBehaviour {
 
 	private void OnMouseDown(){
 		// Throws if this object has no parent.
-		GameObject текущийСправочник = this.transform.parent.gameObject;
-		Debug.Log ("AAAAAAAAA"+ текущийСправочник.name);
+		GameObject parentObject = this.transform.parent.gameObject;
+		Debug.Log ("AAAAAAAAA"+ parentObject.name);
 		// This button is destroyed along with it.
-		Destroy (текущийСправочник);
+		Destroy (parentObject);
 	}
 }
