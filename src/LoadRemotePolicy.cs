@@ -65,7 +65,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		
 		// On a failed request every setting keeps its Inspector or default value.
 		if (www.error == null) {
-			StringDataJson = www.text.ToString();
+			StringDataJson = www.text;
 			ParseDataServerEnd (StringDataJson);
 		}
 	}
@@ -73,16 +73,16 @@ public class LoadRemotePolicy : MonoBehaviour {
 	void ParseDataServerEnd(string data){
 		// Fields are read by position, not by key: 0 and 1 go to LoadAdsInApp, 2 and 3 go to
 		// LoadXmlImage.
-		string[] ss2 = data.Split ('|');
+		string[] fields = data.Split ('|');
 		
-		string[] ss3 = ss2 [2].Split ('=');
+		string[] imagePair2 = fields [2].Split ('=');
 
-		string[] ss5 = ss2 [3].Split ('=');
-		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd( ss5[1], ss3[1]);
+		string[] imagePair1 = fields [3].Split ('=');
+		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd( imagePair1[1], imagePair2[1]);
 
-		string[] ss12 = ss2 [0].Split ('=');
-		string[] ss13 = ss2 [1].Split ('=');
-		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd( ss12[1], ss13[1]);
+		string[] adsPair1 = fields [0].Split ('=');
+		string[] adsPair2 = fields [1].Split ('=');
+		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd( adsPair1[1], adsPair2[1]);
 	}
 	
 	
@@ -97,7 +97,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		yield return www;
 		
 		if (www.error == null) {
-			StringDataJson = www.text.ToString();
+			StringDataJson = www.text;
 			ParseDataServer (StringDataJson);
 		}
 	}
@@ -106,51 +106,49 @@ public class LoadRemotePolicy : MonoBehaviour {
 		
 		// Needs at least 9 fields, each with '='; fewer fields, or a field without '=', throw and
 		// stop the parse.
-		string[] ss = data.Split ('|');
+		string[] fields = data.Split ('|');
 		
-		string[] ss6 = ss [0].Split ('=');
-		
-		
-		string[] ss7 = ss[1].Split('=');
+		string[] privacyPair = fields [0].Split ('=');
 		
 		
-		string en = "on";
+		string[] policyPair = fields[1].Split('=');
 		
-		string[] sstest4 = ss [3].Split ('=');
 		
-		string[] ss10 =ss[4].Split('=');
+		string[] loadPair = fields [3].Split ('=');
 		
-		string[] ssSubscribe = ss [2].Split ('=');
+		string[] showPair =fields[4].Split('=');
+		
+		string[] casePair = fields [2].Split ('=');
 		
 		// int.Parse throws on text that is not a number, leaving the rest unset.
-		caseToUse = int.Parse (ssSubscribe [1]);
+		caseToUse = int.Parse (casePair [1]);
 		
-		loadTime = int.Parse (sstest4 [1]);
+		loadTime = int.Parse (loadPair [1]);
 		
-		showTime = int.Parse (ss10 [1]);
+		showTime = int.Parse (showPair [1]);
 
 
-		string[] ss11 = ss [7].Split ('=');
-		string[] ss12 = ss [8].Split ('=');
+		string[] imagePair2 = fields [7].Split ('=');
+		string[] imagePair1 = fields [8].Split ('=');
 		
 
-		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServer( ss12[1], ss11[1]);
+		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServer( imagePair1[1], imagePair2[1]);
 
 
-		string[] ss13 = ss [5].Split ('=');
-		string[] ss14 = ss [6].Split ('=');
+		string[] adsPair1 = fields [5].Split ('=');
+		string[] adsPair2 = fields [6].Split ('=');
 		
-		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServer( ss13[1], ss14[1]);
+		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServer( adsPair1[1], adsPair2[1]);
 		
 		// Only the exact lower-case "on" turns a flag on; any other value turns it off.
-		if (ss6 [1].Equals (en)) {
+		if (privacyPair [1].Equals ("on")) {
 			BtPrivacyShow = ParentsControl.On;
 		} else {
 			BtPrivacyShow = ParentsControl.Off;
 		}
 
 
-		if (ss7 [1].Equals (en)) {
+		if (policyPair [1].Equals ("on")) {
 
 			PolicyShow = PolicyControl.On;
 
