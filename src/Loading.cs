@@ -76,7 +76,7 @@ public class Loading : MonoBehaviour {
 
 		// The animation speed is 2/loadTime, so loadTime 4 plays at half speed; loadTime 0 gives
 		// an infinite speed.
-		float animationShow=(float)(2.0f/loadTime);
+		float animationShow=2.0f/loadTime;
 		
 		
 		Debug.Log ("animationShow "+animationShow);
@@ -121,7 +121,7 @@ public class Loading : MonoBehaviour {
 
 	void docase2(){
 	
-		float animationShow=(float)(2.0f/loadTime);
+		float animationShow=2.0f/loadTime;
 
 
 
