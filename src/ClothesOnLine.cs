@@ -174,8 +174,8 @@ public class ClothesOnLine : MonoBehaviour
         // 7 means more to hang, exactly 7 sets idle, and more than 7 ends the round.
         if (collider == endPosition.GetComponent<BoxCollider2D>() && gameObj.transform.childCount == 1)
         {
-            GameObject nunber = Instantiate(clothe, endPosition.transform.position, endPosition.transform.rotation) as GameObject;
-            nunber.transform.parent = endPosition.transform;
+            GameObject obj = Instantiate(clothe, endPosition.transform.position, endPosition.transform.rotation) as GameObject;
+            obj.transform.parent = endPosition.transform;
 
             // Sends the shared ClothesCollider back to its start for the next item.
             clothes.transform.position = clothes.beginPosition;

@@ -106,8 +106,8 @@ public class MoveClothes : MonoBehaviour
 			
              AudioSource.PlayClipAtPoint(colliderSound, transform.position);
             animators.SetInteger("state", 0);
-            GameObject number = Instantiate(clothes, gameObj.transform.position, gameObj.transform.rotation) as GameObject;
-            number.transform.parent = gameObj.transform;
+            GameObject obj = Instantiate(clothes, gameObj.transform.position, gameObj.transform.rotation) as GameObject;
+            obj.transform.parent = gameObj.transform;
             // More than 6 children under Nana sets contructor to idle, otherwise to 1.
             if (nana.transform.childCount > 6)
             {
